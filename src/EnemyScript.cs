@@ -1,0 +1,233 @@
+using UnityEngine;
+using System.Collections;
+
+public class EnemyScript : MonoBehaviour {
+
+
+	//Gets the player gameobject.
+	public GameObject PlayerObj;
+	public Transform Player;
+	
+	//Gets the enemy dead gameobject array.
+	public GameObject EnemyPieces;
+	public GameObject Bullet;
+	
+	public bool IsDead;
+	public float counter;
+	public bool counterOn;
+	
+	//Certain things start.
+	public void Start () {
+		
+		//Opts out enemies that spawn later.
+		myNumber = 0;
+		
+		//Adds one to my number every three seconds.
+		InvokeRepeating("AddOne",1,3);
+		
+		//Counts a fading method in update.
+		counterOn = true;
+		counter = 0;
+
+
+		IsDead = false;
+		
+	}
+	
+	public int myNumber;
+	
+	
+	//Chases and stuff.
+	public void Update () {
+		
+		
+		var Set = true;
+		
+		//Runs the CO, unless dead.
+		
+		if (IsDead != true)
+		 
+		{
+		// Every frame starts another Chase while alive, so the coroutines stack.
+		StartCoroutine(Chase());
+	    }
+
+		//Fades.
+		if(counterOn == Set)
+		{
+			counter = counter+ (Time.deltaTime / 80);
+		}
+		
+		//If it has gone too far, it will destroy itself.
+		if(transform.position.y < -15)
+		{
+		Destroy(gameObject);
+		}
+				
+
+		
+	}
+	
+	//Chases the player. One of the bigger scripts.
+	public System.Collections.IEnumerator Chase () {
+		//Opts out so waves do not shoot at the same time.
+		var BulletRange = Random.Range(0,(500-myNumber));
+		
+	
+		
+		//Grabs the movement speed of the player as per their score.
+		Move Script = null;
+		Script = (Move) PlayerObj.GetComponent("Move");
+		
+		
+		//Stays in bounds.
+		if(!(transform.position.x <= -23))
+		{
+			// The checks here use <= and >=, while the inner loop uses < and >. An enemy exactly
+			// on an edge skips the whole block.
+			if(!(transform.position.x >= 23))
+			{
+				if(!(transform.position.y <= -9))
+				{
+					if(!(transform.position.y >= 13))
+                     {
+							
+					if(IsDead != true)
+					{
+		
+						//Calculates X and Y and figures out how to face you.
+						Vector3 dir = transform.position - Player.position;
+						Vector3 rotVector = new Vector3(0, 0, (Mathf.Atan2(dir.y, dir.x)*57.29578f)-90) ;
+						transform.rotation = Quaternion.Euler(rotVector);
+						
+						//starts bullets and the ability to shoot at you.
+						for (int i = 0; i < 2000; i++)	{
+							if(!(transform.position.x < -23))
+							{
+								if(!(transform.position.x > 23))
+								{
+									if(!(transform.position.y < -9))
+									{
+										if(!(transform.position.y > 13))
+										{
+							if(BulletRange == 1)
+							
+							//Shoots.
+							{
+								// One bullet per step, pushed with force 400. Its angle steps 4
+								// degrees each round.
+								GameObject BulletClones = Instantiate(Bullet,
+								transform.position,
+								transform.rotation * Quaternion.Euler(0,0,(i * 4))) as GameObject;
+
+								BulletClones.GetComponent<Rigidbody2D>().AddForce(BulletClones.transform.up * -400);
+							}
+										}
+									}
+								}
+							}
+							
+							//Randomly chooses a movement direction.
+							var RandNum = Random.Range(1,4);
+		
+							//Waits 2 seconds.
+							yield return new WaitForSeconds(2);
+							//Moves left, right or down, depending on the number.
+							if(RandNum == 1){
+							GetComponent<Rigidbody2D>().AddForce(Vector2.right * (20 + Script.speed));	
+							}
+							
+							if(RandNum == 2){
+							GetComponent<Rigidbody2D>().AddForce(Vector2.right * -(20 + Script.speed));	
+							}
+							
+							if(RandNum == 3){
+							GetComponent<Rigidbody2D>().AddForce(Vector2.up * -(20 + Script.speed));	
+							}
+					}
+						// Reached only when IsDead becomes true mid-loop. The clamp below is
+						// skipped.
+						yield break;
+					}
+					}
+				}
+			}
+		}
+		//Returns if this is the original enemy object.
+		if (gameObject.name=="Enemy1")
+				yield break;										
+		
+		
+		//Stay in bounds, and move downward.
+  		if(!(transform.position.x >= -23)){
+		var num = -23;
+		var clampMe = transform.position;
+		transform.position = clampMe;
+		 clampMe.x = num;
+		 transform.position = clampMe;
+		}
+  		if(!(transform.position.x <= 23)){
+		var mum = 23;
+		var clampMee = transform.position;
+		transform.position = clampMee;
+		 clampMee.x = mum;
+		 transform.position = clampMee;
+		}
+		
+    	transform.Translate(Vector2.up * -(Time.deltaTime * (4 + Script.speed))); 
+		
+
+
+    }
+
+	
+	/// //////Colliders and spawners.
+	
+	
+	//Checks what hit the enemy.
+	public void OnCollisionEnter2D(Collision2D col)
+	{
+		if(col.gameObject.name == "Bullet1_0(Clone)")
+		{
+			//Disables the collider so it does not EXPLODE if u tap.
+			gameObject.GetComponent<Renderer>().enabled=false;
+			GetComponent<Collider2D>().enabled=false;
+			counterOn = false;
+			
+			IsDead = true;
+		
+			// The same 20-piece burst as Enemy4.
+			for (int i = 0; i < 20; ++i)
+			{				
+			//Spawns the exploding pieces.
+        		GameObject FragClones = Instantiate(EnemyPieces,
+		       transform.position + new Vector3(  Random.Range(-0.5f,0.5f), Random.Range(-0.5f,0.5f)),
+		       transform.rotation) as GameObject;
+				
+				//Calculates the X and Y between the enemy and the pieces (center and 20 sporadic points each explosion)
+				//Sends the pieces away from the enemy as an explosion.
+				var angle = transform.position - FragClones.transform.position;
+				angle = angle.normalized;
+        			FragClones.GetComponent<Rigidbody2D>().AddForce(-angle * 400);
+
+			}
+			
+			//Destroys the wave enemy.
+			Destroy(gameObject);
+
+		}
+	}
+	
+	//Adds one to the myNumber every 3 seconds.
+	public void AddOne () {
+		// Once myNumber passes 499, the Random.Range bound in Chase goes to 1 or below, and the
+		// shot check stops matching.
+		myNumber++;		
+	}
+	
+	/// Main.
+	
+	public void Main (){
+		}
+	
+}
