@@ -9,6 +9,7 @@ public class Asteroid : MonoBehaviour {
 	
 	// On start, some things are set.
 	public void Start () {
+		Main();
 		
 		//Picks a random Z spin value.
 		ZSpinning = Random.Range(0,4);
@@ -87,7 +88,7 @@ public class Asteroid : MonoBehaviour {
 	
 	//Grabs the Move script from the player gameobject.
 	public void  Main (){
-		// Script stays null until Main runs. Nothing shown in this file reads it.
+		// Nothing shown in this file reads Script.
 		Script = (Move) PlayerObj.GetComponent("Move");
 	}
 	

@@ -4,6 +4,7 @@ public class Blur : MonoBehaviour {
 	
 	// Stuff.
 	public void Start () {
+		Main();
 		
 	}
 	
@@ -22,7 +23,7 @@ public class Blur : MonoBehaviour {
 		
 		GetComponent<Renderer>().material.SetColor("_Color",playerCol);	
 		
-		// Script is set only by Main. If Main has not run, this throws every frame.
+		// Script is set by Main, which Start runs first.
 		var localWorld = Script.World;
 		
 		//Changes the scales of each blur depending which world it is in.

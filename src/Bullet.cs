@@ -20,6 +20,7 @@ public class Bullet : MonoBehaviour {
     }
 	
 	public void Start () {
+		Main();
 	
 	}
 	

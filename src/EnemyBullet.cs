@@ -8,6 +8,7 @@ public class EnemyBullet : MonoBehaviour {
 	
 	//Stuff.
 	public void Start () {
+		Main();
 	
 	}
 	
@@ -48,7 +49,7 @@ public class EnemyBullet : MonoBehaviour {
 	/// Main	
 	
 	public void Main (){
-		// Script is null until Main runs, and Update reads it every frame.
+		// Start runs this first; Update reads Script every frame.
 		Script = (Move) WarpPortalObj.GetComponent("Move");
 	}
 }

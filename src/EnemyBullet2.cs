@@ -8,6 +8,7 @@ public class EnemyBullet2 : MonoBehaviour {
 	
 	//Stuff.
 	public void Start () {
+		Main();
 	
 	}
 	
@@ -48,7 +49,7 @@ public class EnemyBullet2 : MonoBehaviour {
 	/// Main	
 	
 	public void Main (){
-		// Update throws until this has run.
+		// Start runs this first; Update reads Script every frame.
 		Script = (Move) WarpPortalObj.GetComponent("Move");
 	}
 }

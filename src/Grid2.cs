@@ -8,6 +8,7 @@ public class Grid2 : MonoBehaviour {
 		public Move Script;
 	
 		public void Start () {
+			Main();
 			counter = 0;
 		}
 		

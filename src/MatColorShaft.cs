@@ -12,8 +12,8 @@ public class MatColorShaft : MonoBehaviour
 	
 	public void Start ()
 	{
+		Main();
 		isLerping = true;
-		// Throws if Script is unset, since Main is not a Unity event.
 		LastWorld = Script.World;
 		Start1 = true;
 	}

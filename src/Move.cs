@@ -37,6 +37,7 @@ public class Move : MonoBehaviour
 
 	public void Start ()
 	{
+		Main();
 		currentFish = 0;
 		currentTimeScale = 1;
 		SlowDown = false;
@@ -234,8 +235,7 @@ public class Move : MonoBehaviour
 
 	public void Main ()
 	{
-		// Looks the effects up by type name on camera1; Main is not a Unity message, so this runs
-		// only if called.
+		// Looks the effects up by type name on camera1; Start runs this first.
 		FlareMat = (BloomAndFlares)camera1.GetComponent("BloomAndFlares");
 		TexOverLay = (ScreenOverlay)camera1.GetComponent("ScreenOverlay");
 		TexOverLay2 = (ScreenOverlay2)camera1.GetComponent("ScreenOverlay2");

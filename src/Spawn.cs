@@ -31,6 +31,7 @@ public class Spawn : MonoBehaviour
 
 	public void Start ()
 	{
+		Main();
 		PauseGui.enabled = false;
 		isPause = false;
 		counter = 0;

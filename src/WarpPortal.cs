@@ -22,6 +22,7 @@ public class WarpPortal : MonoBehaviour
 
 	public IEnumerator Start()
 	{
+		Main();
 		ChromAdd = true;
 
 		// Only the clone with this exact name releases its children, after 0.2 s, so they stop
