@@ -26,6 +26,7 @@ while (!Application.hasQuit && (line = Console.ReadLine()) != null) {
 		target.SendMessage(words[2], words.Length > 3 ? int.Parse(words[3]) : null);
 	} else if (words.Length > 0 && int.TryParse(words[^1], out int frames)) {
 		string[] keys = words[..^1].Select(k => k == "shift" ? "left shift" : k == "click" ? "mouse 0" : k).ToArray();
+		Engine.Release();
 		for (int i = 0; i < frames && !Application.hasQuit; i++)
 			Engine.Frame(keys);
 	} else {

@@ -46,6 +46,9 @@ namespace UnityEngine
 			return template;
 		}
 
+		// Lets go of every key, so that the next frame's keys are pressed anew.
+		public static void Release () => Input.Hold();
+
 		// One frame of 1/60 s with these keys held.
 		public static void Frame (params string[] keys)
 		{
