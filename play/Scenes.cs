@@ -7,7 +7,7 @@ using UnityStandardAssets.ImageEffects;
 
 public static class Scenes
 {
-	public static readonly string[] Songs = { "Lotus", "Poky", "Relaxing", "LilGreenDude" };
+	static readonly string[] Songs = { "Lotus", "Poky", "Relaxing", "LilGreenDude" };
 
 	// Registers the title as scene 0 and "ShootEmUp" as scene 1, and loads the title.
 	public static void Boot () => Engine.Boot(("Title", Title), ("ShootEmUp", Game));

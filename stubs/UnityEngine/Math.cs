@@ -37,7 +37,6 @@ namespace UnityEngine
 		public static Vector3 operator - (Vector3 a) => new Vector3(-a.x, -a.y, -a.z);
 		public static Vector3 operator * (Vector3 a, float d) => new Vector3(a.x * d, a.y * d, a.z * d);
 		public static Vector3 Scale (Vector3 a, Vector3 b) => new Vector3(a.x * b.x, a.y * b.y, a.z * b.z);
-		public override string ToString () => $"({x:F1}, {y:F1}, {z:F1})";
 	}
 
 	public struct Quaternion
@@ -86,7 +85,6 @@ namespace UnityEngine
 			t = Math.Clamp(t, 0, 1);
 			return new Color(x.r + (y.r - x.r) * t, x.g + (y.g - x.g) * t, x.b + (y.b - x.b) * t, x.a + (y.a - x.a) * t);
 		}
-		public override string ToString () => $"RGBA({r:F2}, {g:F2}, {b:F2}, {a:F2})";
 	}
 
 	public static class Mathf

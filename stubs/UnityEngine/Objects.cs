@@ -23,8 +23,6 @@ namespace UnityEngine
 			if (obj is GameObject g)
 				g.destroyAt = Math.Min(g.destroyAt, Time.time + t);
 		}
-
-		public override string ToString () => name;
 	}
 
 	public class GameObject : Object
