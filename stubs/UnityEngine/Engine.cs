@@ -63,13 +63,13 @@ namespace UnityEngine
 			Physics(scene);
 			foreach (MonoBehaviour script in Scripts(scene).Where(s => s.enabled).ToList())
 				Call(script, "Update");
-			foreach (Routine routine in routines.ToArray())
-				if (routine.owner.gameObject.dead)
-					routines.Remove(routine);
-				else if (Time.time >= routine.due) {
-					routines.Remove(routine);
+			Routine[] waiting = routines.ToArray();
+			routines.Clear();
+			foreach (Routine routine in waiting.Where(r => !r.owner.gameObject.dead))
+				if (Time.time >= routine.due)
 					Step(routine);
-				}
+				else
+					routines.Add(routine);
 			invokes.RemoveAll(i => i.owner.gameObject.dead);
 			foreach (Invoke invoke in invokes.ToArray())
 				if (Time.time >= invoke.due) {
