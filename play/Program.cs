@@ -53,12 +53,14 @@ static string Status ()
 	}
 	GameObject camera = Engine.Objects.FirstOrDefault(g => g.name == "MainCamera");
 	if (camera != null) {
-		var effects = new (Behaviour effect, string name, float strength)[] {
-			(camera.GetComponent<VignetteAndChromaticAberration>(), "chromatic", camera.GetComponent<VignetteAndChromaticAberration>().chromaticAberration),
-			(camera.GetComponent<ScreenOverlay>(), "overlay", camera.GetComponent<ScreenOverlay>().intensity),
-			(camera.GetComponent<ScreenOverlay2>(), "overlay2", camera.GetComponent<ScreenOverlay2>().intensity),
-			(camera.GetComponent<BloomAndFlares>(), "bloom", camera.GetComponent<BloomAndFlares>().bloomIntensity) };
-		parts.AddRange(effects.Where(e => e.effect.enabled).Select(e => $"{e.name}={e.strength:F1}"));
+		VignetteAndChromaticAberration chromatic = camera.GetComponent<VignetteAndChromaticAberration>();
+		ScreenOverlay overlay = camera.GetComponent<ScreenOverlay>();
+		ScreenOverlay2 overlay2 = camera.GetComponent<ScreenOverlay2>();
+		BloomAndFlares bloom = camera.GetComponent<BloomAndFlares>();
+		foreach ((Behaviour effect, string name, float strength) in new (Behaviour, string, float)[] { (chromatic, "chromatic", chromatic.chromaticAberration),
+			(overlay, "overlay", overlay.intensity), (overlay2, "overlay2", overlay2.intensity), (bloom, "bloom", bloom.bloomIntensity) })
+			if (effect.enabled)
+				parts.Add($"{name}={strength:F1}");
 	}
 	parts.AddRange(Engine.Objects.Where(g => g.name.EndsWith("(Clone)")).GroupBy(g => g.name).Select(c => $"{c.Key}x{c.Count()}"));
 	return string.Join(" ", parts);
