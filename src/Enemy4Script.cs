@@ -13,6 +13,7 @@ public class Enemy4Script : MonoBehaviour {
 	public GameObject Bullet;
 	
 	public bool IsDead;
+	public bool IsChasing;
 	public float counter;
 	public bool counterOn;
 	
@@ -48,8 +49,8 @@ public class Enemy4Script : MonoBehaviour {
 		if (IsDead != true)
 		 
 		{
-		// A new Chase coroutine starts every frame while alive. Many run at once, each with its
-		// own 2-second waits.
+		// A new Chase coroutine starts every frame while alive, to sink, aim and maybe shoot; only
+		// one of them goes on to wait and push.
 		StartCoroutine(Chase());
 	    }
 
@@ -158,6 +159,9 @@ public class Enemy4Script : MonoBehaviour {
 							
 							//Randomly chooses a movement direction.
 							var RandNum = Random.Range(1,4);
+							if (i == 0 && IsChasing)
+								yield break;
+							IsChasing = true;
 		
 							//Waits 2 seconds.
 							yield return new WaitForSeconds(2);

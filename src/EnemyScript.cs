@@ -13,6 +13,7 @@ public class EnemyScript : MonoBehaviour {
 	public GameObject Bullet;
 	
 	public bool IsDead;
+	public bool IsChasing;
 	public float counter;
 	public bool counterOn;
 	
@@ -48,7 +49,8 @@ public class EnemyScript : MonoBehaviour {
 		if (IsDead != true)
 		 
 		{
-		// Every frame starts another Chase while alive, so the coroutines stack.
+		// Every frame starts another Chase while alive, to sink, aim and maybe shoot; only one of
+		// them goes on to wait and push.
 		StartCoroutine(Chase());
 	    }
 
@@ -129,6 +131,9 @@ public class EnemyScript : MonoBehaviour {
 							
 							//Randomly chooses a movement direction.
 							var RandNum = Random.Range(1,4);
+							if (i == 0 && IsChasing)
+								yield break;
+							IsChasing = true;
 		
 							//Waits 2 seconds.
 							yield return new WaitForSeconds(2);

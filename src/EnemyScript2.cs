@@ -8,6 +8,7 @@ public class EnemyScript2 : MonoBehaviour {
 		public GameObject EnemyPieces;
 		public GameObject Bullet;
 		public bool IsDead;
+		public bool IsChasing;
 		public float counter;
 		public bool counterOn;
 		public int myNumber;
@@ -24,8 +25,8 @@ public class EnemyScript2 : MonoBehaviour {
 		public void Update () {
 			var x = true;
 			if(IsDead == false) {
-				// Starts a new Chase coroutine every frame while alive, so many instances can run
-				// at once.
+				// Starts a new Chase coroutine every frame while alive; only one of them goes on to
+				// wait and push.
 				StartCoroutine(Chase());
 			}
 			
@@ -83,6 +84,9 @@ public class EnemyScript2 : MonoBehaviour {
 										}
 									}
 
+				 				   if (i == 0 && IsChasing)
+				 				   	yield break;
+				 				   IsChasing = true;
 				 				   // Each iteration pauses 2 seconds, so the loop spans up to 4000
 				 				   // seconds unless the object is destroyed.
 				 				   yield return new WaitForSeconds(2); // paussieren

@@ -87,7 +87,13 @@ public class JobTests : Play
 		Assert.Equal(new Color(0, 1, 0.42f), shot.GetComponent<Renderer>().material.color);
 		Assert.True(shot.GetComponent<Rigidbody2D>().velocity.y < 0);
 		Hold(120);
-		Assert.NotEqual(new Vector2(), enemy.GetComponent<Rigidbody2D>().velocity);
+		// One push of 20 + speed every 2 s in the box, however many frames have started a Chase.
+		Near(0.42f, Vector2.Distance(new Vector2(), enemy.GetComponent<Rigidbody2D>().velocity));
+		Ship.GetComponent<Collider2D>().enabled = false;
+		GameObject lil = Put(Spawn.Enemy2, -10, 5), big = Put(Spawn.Enemy4, -20, 5);
+		Hold(130);
+		Near(0.62f, Vector2.Distance(new Vector2(), lil.GetComponent<Rigidbody2D>().velocity));
+		Near(0.42f, Vector2.Distance(new Vector2(), big.GetComponent<Rigidbody2D>().velocity));
 	}
 
 	[Fact]

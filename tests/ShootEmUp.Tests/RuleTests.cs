@@ -38,6 +38,8 @@ public class RuleTests : Play
 	{
 		StartGame();
 		Ship.transform.position = new Vector3(23, -14);
+		// No waves: only the portals reach the ship.
+		Spawn.enabled = false;
 		var seen = new System.Collections.Generic.HashSet<int>();
 		for (int warp = 0; warp < 8; warp++) {
 			(int song, int world) = (Move.SongNum, Move.World);
