@@ -146,12 +146,12 @@ public class Move : MonoBehaviour
 	{
 		//death
 		if (col.gameObject.name == "PixelAsteroid1(Clone)" || col.gameObject.name == "PixelAsteroid1" || col.gameObject.name == "BulletEnemy(Clone)" || col.gameObject.name == "BulletEnemy2(Clone)") {
-			// The best score is written before the scene reload.
+			// The best score is written, and the death sound plays for a second before the scene reload.
 			if (Score > PlayerPrefs.GetInt("highscore"))
 				PlayerPrefs.SetInt("highscore", (int)Score);
-			Application.LoadLevel(0);
-			yield return new WaitForSeconds(1);
 			this.GetComponent<AudioSource>().Play();
+			yield return new WaitForSeconds(1);
+			Application.LoadLevel(0);
 		}
 		if (col.gameObject.name == "WarpPortal1_0(Clone)") {
 			Multiplyer = 1;

@@ -145,6 +145,9 @@ public class JobTests : Play
 		Move.Score = 300;
 		Put(Spawn.Asteroid, 0, -10);
 		Hold(1);
+		// The death sound plays for a second, then the title.
+		Assert.True(Ship.GetComponent<AudioSource>().isPlaying);
+		Hold(61);
 		Assert.Equal("Title", Engine.SceneName);
 		Hold(1);
 		Assert.Equal("Current high score: 300", Find("HighscoreText").GetComponent<Text>().text);

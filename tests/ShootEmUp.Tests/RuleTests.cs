@@ -28,7 +28,7 @@ public class RuleTests : Play
 		StartGame();
 		Move.Score = 500;
 		Put(Spawn.Enemy1.GetComponent<EnemyScript>().Bullet, 0, -10);
-		Hold(1);
+		Hold(70);
 		Assert.Equal("Title", Engine.SceneName);
 		Assert.Equal(1000, PlayerPrefs.GetInt("highscore"));
 	}
