@@ -67,7 +67,7 @@ public class Spawn : MonoBehaviour
 		else 
 			PauseGui.enabled = false;
 		// The spawn interval is 3.5 − Timer − Timer3. After 90 s, Timer = 2 and Timer3 = 0.18,
-		// giving 1.32 s. It reaches 0 at about 145 s, after which a wave spawns every frame.
+		// giving 1.32 s. From about 124 s on it stays at 0.5 s.
 		Timer += Time.deltaTime / 45;
 		Timer4 += Time.deltaTime;
 		Timer2 += Time.deltaTime;
@@ -86,7 +86,7 @@ public class Spawn : MonoBehaviour
 
 		counter = counter + Time.deltaTime;
 		Debug.Log(3.5f - Timer - Timer3);
-		if (counter > 3.5f - Timer - Timer3) {
+		if (counter > Mathf.Max(0.5f, 3.5f - Timer - Timer3)) {
 			// Range(1,3) gives 1 or 2, a one-in-two chance. Enemy2 is one in three after 25 s, and
 			// Enemy4 one in six after 60 s.
 			if (UnityEngine.Random.Range(1, 3) == 1)

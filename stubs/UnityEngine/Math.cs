@@ -94,6 +94,8 @@ namespace UnityEngine
 
 		public static float Atan2 (float y, float x) => MathF.Atan2(y, x);
 		public static float Lerp (float a, float b, float t) => a + (b - a) * Math.Clamp(t, 0, 1);
+		public static float Max (float a, float b) => Math.Max(a, b);
+		public static int Max (int a, int b) => Math.Max(a, b);
 	}
 
 	public static class Random

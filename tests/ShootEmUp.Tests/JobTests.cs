@@ -104,6 +104,12 @@ public class JobTests : Play
 		Assert.Equal(0, Count("AsteroidEmpty(Clone)"));
 		Hold(30);
 		Assert.Equal(1, Count("AsteroidEmpty(Clone)"));
+		// Late in a run the interval stays at half a second.
+		(Spawn.Timer, Spawn.counter) = (4, 0);
+		Hold(29);
+		Assert.Equal(1, Count("AsteroidEmpty(Clone)"));
+		Hold(2);
+		Assert.Equal(2, Count("AsteroidEmpty(Clone)"));
 		Spawn.Timer2 = 39.99f;
 		Hold(1);
 		Assert.Equal(1, Count("WarpPortal1_0(Clone)"));
