@@ -63,7 +63,7 @@ public class Bullet : MonoBehaviour {
 }
 	
 	
-	public void OnCollisionEnter2D(Collision2D col)
+	public System.Collections.IEnumerator OnCollisionEnter2D(Collision2D col)
 	{
 		//Checks to see if the bullet has hit an enemy.
 		if(col.gameObject.name == "LilEnemy1_0(Clone)"|| (col.gameObject.name == ("Enemy1(Clone)"))||(col.gameObject.name == ("Enemy4(Clone)")))
@@ -99,8 +99,7 @@ public class Bullet : MonoBehaviour {
 			ScoreNum.Score = ScoreNum.Score + 100 * MultiNum.Multiplyer;
 			MultiUI.fontSize = MultiUI.fontSize + 1;
 			MultiUI.transform.rotation = Quaternion.Euler(0,0,Random.Range(-10,10));
-			// Creating a WaitForSeconds outside a yield does not pause anything.
-			new WaitForSeconds(0.1f);
+			yield return new WaitForSeconds(0.1f);
 
 			//Destroys itself.
 			Destroy(gameObject);	

@@ -137,7 +137,7 @@ public class RuleTests : Play
 			float score = Move.Score, multiplier = Move.Multiplyer, effect = effects()[world];
 			Put(prefab, -10, 0);
 			Put(bullet, -10, 0);
-			Hold(1);
+			Hold(7);
 			Near(multiplier + 0.1f, Move.Multiplyer);
 			Near(score + 100 * Move.Multiplyer, Move.Score, 0.1f);
 			Near(effect + hits[world].grows, effects()[world]);
