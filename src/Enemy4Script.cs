@@ -74,7 +74,7 @@ public class Enemy4Script : MonoBehaviour {
 	//Chases the player. One of the bigger scripts.
 	public System.Collections.IEnumerator Chase () {
 		//Opts out so waves do not shoot at the same time.
-		var BulletRange = Random.Range(0,(180-myNumber));
+		var BulletRange = Random.Range(0,Mathf.Max(2, 180-myNumber));
 		
 	
 		

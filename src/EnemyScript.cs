@@ -73,7 +73,7 @@ public class EnemyScript : MonoBehaviour {
 	//Chases the player. One of the bigger scripts.
 	public System.Collections.IEnumerator Chase () {
 		//Opts out so waves do not shoot at the same time.
-		var BulletRange = Random.Range(0,(500-myNumber));
+		var BulletRange = Random.Range(0,Mathf.Max(2, 500-myNumber));
 		
 	
 		
@@ -225,8 +225,7 @@ public class EnemyScript : MonoBehaviour {
 	
 	//Adds one to the myNumber every 3 seconds.
 	public void AddOne () {
-		// Once myNumber passes 499, the Random.Range bound in Chase goes to 1 or below, and the
-		// shot check stops matching.
+		// The fire odds in Chase rise with it, up to one in two.
 		myNumber++;		
 	}
 	
