@@ -42,8 +42,6 @@ public class Enemy4Script : MonoBehaviour {
 	public void Update () {
 		
 		
-		var Set = true;
-		
 		//Runs the CO, unless dead.
 		
 		if (IsDead != true)
@@ -55,7 +53,7 @@ public class Enemy4Script : MonoBehaviour {
 	    }
 
 		//Fades.
-		if(counterOn == Set)
+		if(counterOn)
 		{
 			// The counter only accumulates and is not read in this file.
 			counter = counter+ (Time.deltaTime / 80);

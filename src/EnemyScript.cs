@@ -42,8 +42,6 @@ public class EnemyScript : MonoBehaviour {
 	public void Update () {
 		
 		
-		var Set = true;
-		
 		//Runs the CO, unless dead.
 		
 		if (IsDead != true)
@@ -55,7 +53,7 @@ public class EnemyScript : MonoBehaviour {
 	    }
 
 		//Fades.
-		if(counterOn == Set)
+		if(counterOn)
 		{
 			counter = counter+ (Time.deltaTime / 80);
 		}

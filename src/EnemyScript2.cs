@@ -23,14 +23,13 @@ public class EnemyScript2 : MonoBehaviour {
 		}
 		
 		public void Update () {
-			var x = true;
 			if(IsDead == false) {
 				// Starts a new Chase coroutine every frame while alive; only one of them goes on to
 				// wait and push.
 				StartCoroutine(Chase());
 			}
 			
-			if(counterOn == x) {
+			if(counterOn) {
 				counter += Time.deltaTime;
 			}
 			

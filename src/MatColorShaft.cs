@@ -20,10 +20,9 @@ public class MatColorShaft : MonoBehaviour
 	
 	public void Update ()
 	{
-		var  x = true;
 		Color col = new Color();
 		
-		if(isLerping == x) {
+		if(isLerping) {
 			col = BloomMat.GetColor("_TintColor");
 			// Alpha drops 0.02 per frame, so the fade speed depends on frame rate; Color does not
 			// clamp it below 0.

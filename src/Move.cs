@@ -63,7 +63,6 @@ public class Move : MonoBehaviour
 	
 	public void Update ()
 	{
-		bool cd = true;
 		MultiUI.text = "" + Multiplyer.ToString("F1") + "x";
 		scoreUI.text = "" + Score;
 		timerBeats = timerBeats + Time.deltaTime;
@@ -105,7 +104,7 @@ public class Move : MonoBehaviour
 		Vector3 hit = Input.mousePosition - posOnScreen;
 		Vector3 angleAxis = new Vector3(0, 0, Mathf.Atan2(hit.y, hit.x) * Mathf.Rad2Deg - 90);
 		//Slow simulation time
-		if (SlowDown == cd)
+		if (SlowDown)
 		{
 			// Lowers the scale by 0.02 per frame until it falls below 0.021, then hands over to
 			// SpeedUp; from 1 this takes about 50 frames.
@@ -123,7 +122,7 @@ public class Move : MonoBehaviour
 		}
 
 		//Speed simulation time
-		if (SpeedUp == cd)
+		if (SpeedUp)
 		{
 			// Raises the scale by 0.03 per frame, then sets it to exactly 1 and clears both flags
 			// so neither ramp runs again.

@@ -17,8 +17,7 @@ public class SpaeHole : MonoBehaviour
 	
 	public void Update ()
 	{
-		bool cd = true;
-		if (meh == cd) {
+		if (meh) {
 			transform.Translate(Vector2.up * -(Time.deltaTime * 3), Space.World);
 		}
 	}

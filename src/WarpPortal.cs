@@ -70,9 +70,7 @@ public class WarpPortal : MonoBehaviour
 	/// </summary>
 	public void transparencyChange()
 	{
-		bool chosen = true;
-	
-		if (Spritey.color.a > 0 && Opaq == chosen)
+		if (Spritey.color.a > 0 && Opaq)
 		{
 			float decrease = Spritey.color.a - 0.1f;
 
