@@ -29,12 +29,9 @@ public class BackGround : MonoBehaviour {
 		{
 			// Passing y = -36 teleports the background to y = 45, an 81-unit loop. BigStars uses
 			// the same bounds, so the layers stay in step.
-			var num = 45;
-			
-			var clampMe = transform.position;
-			transform.position = clampMe;
-			 clampMe.y = num;
-			 transform.position = clampMe;
+			var pos = transform.position;
+			pos.y = 45;
+			transform.position = pos;
 		}
 		
 		//Calls the Fade method.

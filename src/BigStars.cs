@@ -21,12 +21,9 @@ public class BigStars : MonoBehaviour {
 		//Moves to the top if it has gone offscreen.
 		if(transform.position.y < -36)
 		{
-			var num = 45;
-			
-			var clampMe = transform.position;
-			transform.position = clampMe;
-			 clampMe.y = num;
-			 transform.position = clampMe;
+			var pos = transform.position;
+			pos.y = 45;
+			transform.position = pos;
 		}
 		
 		//Wrapping movement. Turns the background counter directionally when you go right or left, depending which far side you are on.

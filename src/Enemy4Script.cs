@@ -195,18 +195,14 @@ public class Enemy4Script : MonoBehaviour {
   		if(!(transform.position.x >= -23)){
 		// Clamps x to the ±23 edge. Outside the box, the code only clamps and drifts down at 4
 		// plus the player's speed, per frame of this coroutine.
-		var num = -23;
 		var clampMe = transform.position;
+		clampMe.x = -23;
 		transform.position = clampMe;
-		 clampMe.x = num;
-		 transform.position = clampMe;
 		}
   		if(!(transform.position.x <= 23)){
-		var mum = 23;
-		var clampMee = transform.position;
-		transform.position = clampMee;
-		 clampMee.x = mum;
-		 transform.position = clampMee;
+		var clampMe = transform.position;
+		clampMe.x = 23;
+		transform.position = clampMe;
 		}
 		
     	transform.Translate(Vector2.up * -(Time.deltaTime * (4 + Script.speed))); 

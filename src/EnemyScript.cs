@@ -163,18 +163,14 @@ public class EnemyScript : MonoBehaviour {
 		
 		//Stay in bounds, and move downward.
   		if(!(transform.position.x >= -23)){
-		var num = -23;
 		var clampMe = transform.position;
+		clampMe.x = -23;
 		transform.position = clampMe;
-		 clampMe.x = num;
-		 transform.position = clampMe;
 		}
   		if(!(transform.position.x <= 23)){
-		var mum = 23;
-		var clampMee = transform.position;
-		transform.position = clampMee;
-		 clampMee.x = mum;
-		 transform.position = clampMee;
+		var clampMe = transform.position;
+		clampMe.x = 23;
+		transform.position = clampMe;
 		}
 		
     	transform.Translate(Vector2.up * -(Time.deltaTime * (4 + Script.speed))); 
