@@ -17,9 +17,8 @@ public class BackGround : MonoBehaviour {
 		// The counter is never reset, so once it passes 0.2 (after 0.2 seconds) Fade runs every
 		// frame.
 		counter = counter + Time.deltaTime;
-		Move MoveScript = null;
 		// The Move lookup runs every frame, and its result is not used below.
-		MoveScript = (Move) Player.GetComponent("Move");
+		Move MoveScript = (Move) Player.GetComponent("Move");
 		
 		//Moves downward.
 		transform.Translate(Vector2.up * -(Time.deltaTime * 10),Space.World);

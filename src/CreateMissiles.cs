@@ -18,7 +18,7 @@ public class CreateMissiles : MonoBehaviour
 	 public void MakeMissiles (int DestroyMissiles)
 	{
 		Debug.Log(DestroyMissiles);
-		var proj = null as GameObject;
+		GameObject proj = null;
 		if(Input.GetMouseButtonDown(0)) {
 			// Fires only on the frame the left button is pressed.
 			proj = Instantiate( Projectile , Ship.position , Ship.rotation ) as GameObject;

@@ -77,10 +77,9 @@ public class Enemy4Script : MonoBehaviour {
 	
 		
 		//Grabs the movement speed of the player as per their score.
-		Move Script = null;
 		// Script feeds the speed terms below. If the player has no Move component, those reads
 		// throw.
-		Script = (Move) PlayerObj.GetComponent("Move");
+		Move Script = (Move) PlayerObj.GetComponent("Move");
 		
 		
 		//Stays in bounds.

@@ -76,8 +76,7 @@ public class EnemyScript : MonoBehaviour {
 	
 		
 		//Grabs the movement speed of the player as per their score.
-		Move Script = null;
-		Script = (Move) PlayerObj.GetComponent("Move");
+		Move Script = (Move) PlayerObj.GetComponent("Move");
 		
 		
 		//Stays in bounds.

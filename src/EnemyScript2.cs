@@ -47,9 +47,8 @@ public class EnemyScript2 : MonoBehaviour {
 			// coroutine fire, about 0.4%.
 			var BulletRange = Random.Range(0, 250);
 			
-			var Script = null as Move;
 			// Throws if PlayerObj has no Move component, since Script.speed is read below.
-			Script = PlayerObj.GetComponent("Move") as Move;
+			var Script = PlayerObj.GetComponent("Move") as Move;
 			// The aiming and firing branch runs only inside the box x from -23 to 23 and y from -9
 			// to 13.
 			if(transform.position.x >= -23) {

@@ -75,7 +75,6 @@ public class Move : MonoBehaviour
 		rotation.z = 0;
 		this.transform.rotation = rotation;
 
-		float moveSpeed = 3;
 		counter = counter + Time.deltaTime;
 		if(Input.GetKey("a")) {
 			// Each axis moves only while inside the ±23 by ±14 box; up is 5 units per second, down

@@ -31,7 +31,7 @@ public class Shoot : MonoBehaviour
 				// While space is held, one bullet fires per 0.15 seconds of held time.
 				if(counter >= 0.15f) {
 				counter = 0;
-				GameObject bull = (GameObject)Instantiate(this.Bullet, this.transform.position + (Vector3)new Vector2(0f, 0f), this.transform.rotation);
+				GameObject bull = (GameObject)Instantiate(this.Bullet, this.transform.position, this.transform.rotation);
 				bull.GetComponent<Rigidbody2D>().AddForce(Vector2.up * 360);
 				Destroy(bull, 5);
 				}

@@ -23,8 +23,7 @@ public class SpaceGenerate : MonoBehaviour
 		// Spawns a new chunk above only while the bottom marker is off screen, so it keeps being
 		// built upward.
 		if( SpaceBoundryBottom.GetComponent<Renderer>().isVisible == false ) {
-			var createThisSpaceChunk = null as GameObject;
-			createThisSpaceChunk = Instantiate( SpaceChunk , SpaceBoundryTop.position , SpacePos.rotation ) as GameObject;
+			Instantiate( SpaceChunk , SpaceBoundryTop.position , SpacePos.rotation );
 		}
 
 	}

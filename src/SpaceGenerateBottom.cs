@@ -23,8 +23,7 @@ public class SpaceGenerateBottom : MonoBehaviour
 		// Mirror of the top generator, spawning at the bottom marker while the top marker is
 		// unseen.
 		if( SpaceBoundryTop.GetComponent<Renderer>().isVisible == false ) {
-			var createThisSpaceChunk = null as GameObject;
-			createThisSpaceChunk = Instantiate( SpaceChunk , SpaceBoundryBottom.position , SpacePos.rotation ) as GameObject;
+			Instantiate( SpaceChunk , SpaceBoundryBottom.position , SpacePos.rotation );
 		}
 		
 	}

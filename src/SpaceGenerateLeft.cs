@@ -22,8 +22,7 @@ public class SpaceGenerateLeft : MonoBehaviour
 	{
 		// Spawns a chunk at the left marker only when the right marker is not visible.
 		if( SpaceBoundryRight.GetComponent<Renderer>().isVisible == false ) {
-			var createThisSpaceChunk = null as GameObject;
-			createThisSpaceChunk = Instantiate( SpaceChunk , SpaceBoundryLeft.position , SpacePos.rotation ) as GameObject;
+			Instantiate( SpaceChunk , SpaceBoundryLeft.position , SpacePos.rotation );
 		}
 	}
 	

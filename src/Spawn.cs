@@ -78,10 +78,9 @@ public class Spawn : MonoBehaviour
 			SpawnPortal();
 			Timer2 = 0;
 		}
-		GameObject[] Sunss;
-		Sunss = GameObject.FindGameObjectsWithTag("NewSun");
+		GameObject[] suns = GameObject.FindGameObjectsWithTag("NewSun");
 		// Keeps the last object found with the tag.
-		foreach (GameObject sun in Sunss)
+		foreach (GameObject sun in suns)
 			NewestSun = sun;
 
 		counter = counter + Time.deltaTime;
@@ -114,18 +113,6 @@ public class Spawn : MonoBehaviour
 
 	public void SpawnAsteroids ()
 	{
-		Quaternion quaternion1 = Quaternion.Euler(0, 0, 0);
-		Quaternion quaternion2 = Quaternion.Euler(0, 0, 90);
-		Quaternion quaternion3 = Quaternion.Euler(0, 0, 180);
-		Quaternion quaternion4 = Quaternion.Euler(0, 0, 270);
-		
-		Quaternion[] quaternions = new Quaternion[4] {
-			quaternion1,
-			quaternion2,
-			quaternion3,
-			quaternion4
-		};
-		
 		float secondRandX = UnityEngine.Random.Range(0.568f, 1f);
 		int randX = UnityEngine.Random.Range(-10, 10);
 		int randY = UnityEngine.Random.Range(20, 60);
@@ -141,8 +128,7 @@ public class Spawn : MonoBehaviour
 		int randX = UnityEngine.Random.Range(-10, 10);
 		int randY = UnityEngine.Random.Range(30, 50);
 
-		GameObject newEnemy = (GameObject)
-			Instantiate(Enemy1, player.position + new Vector3(randX, randY), this.transform.rotation);
+		Instantiate(Enemy1, player.position + new Vector3(randX, randY), this.transform.rotation);
 	}
 	
 	public void SpawnEnemy2 ()
@@ -150,8 +136,7 @@ public class Spawn : MonoBehaviour
 		int randX = UnityEngine.Random.Range(-10, 10);
 		int randY = UnityEngine.Random.Range(30, 50);
 
-		GameObject newEnemy = (GameObject)
-			Instantiate(Enemy2, player.position + new Vector3(randX, randY), this.transform.rotation);
+		Instantiate(Enemy2, player.position + new Vector3(randX, randY), this.transform.rotation);
 	}
 
 	public void SpawnEnemy4 ()
@@ -159,22 +144,16 @@ public class Spawn : MonoBehaviour
 		int randX = UnityEngine.Random.Range(-10, 10);
 		int randY = UnityEngine.Random.Range(30, 50);
 		
-		GameObject newEnemy = (GameObject)
-			Instantiate(Enemy4, player.position + new Vector3(randX, randY), this.transform.rotation);
+		Instantiate(Enemy4, player.position + new Vector3(randX, randY), this.transform.rotation);
 	}
 
 	public void SpawnSatellite (int numSatellites)
 	{
 		for (int i = 0; i < numSatellites; i++) {
-			Quaternion quaternion1 = Quaternion.Euler(0, 0, 0);
-			Quaternion quaternion2 = Quaternion.Euler(0, 0, -5);
-			Quaternion quaternion3 = Quaternion.Euler(0, 0, 5);
-			Quaternion quaternion4 = Quaternion.Euler(0, 0, 7);
-
 			int randX = UnityEngine.Random.Range(-40, 40);
 			int randY = UnityEngine.Random.Range(-40, -70);
 
-			GameObject newSatellite = (GameObject)Instantiate(Satellites[UnityEngine.Random.Range(0, Satellites.Length)], new Vector2(randX, randY), this.transform.rotation);
+			Instantiate(Satellites[UnityEngine.Random.Range(0, Satellites.Length)], new Vector2(randX, randY), this.transform.rotation);
 		}
 	}
 
@@ -184,18 +163,17 @@ public class Spawn : MonoBehaviour
 			int randX = UnityEngine.Random.Range(-40, 40);
 			int randY = UnityEngine.Random.Range(10, 70);
 
-			GameObject newDust = (GameObject)Instantiate(Dusts[UnityEngine.Random.Range(0, Dusts.Length)], player.position + new Vector3(randX, randY), this.transform.rotation);
+			Instantiate(Dusts[UnityEngine.Random.Range(0, Dusts.Length)], player.position + new Vector3(randX, randY), this.transform.rotation);
 		}
 	}
 
 	public void SpawnBackGround ()
 	{
-		float shit = 0.01f;
 		GameObject newBackground = (GameObject)Instantiate(Background, BackgroundTrans.position, BackgroundTrans.rotation);
 		
 		for (int i1 = 0; i1 < 100; i1++) {
 			Color color = newBackground.GetComponent<Renderer>().material.color;
-			color.a -= shit;
+			color.a -= 0.01f;
 			newBackground.GetComponent<Renderer>().material.color = color;
 		}
 		newBackground.GetComponent<Renderer>().material.color = Color.Lerp(new Color(1, 1, 1, 1), new Color(1f, 1f, 1f, 0), Time.deltaTime / 10);
@@ -207,8 +185,7 @@ public class Spawn : MonoBehaviour
 		int randX = UnityEngine.Random.Range(-10, 10);
 		int randY = UnityEngine.Random.Range(30, 70);
 		
-		GameObject newEnemy = (GameObject)
-			Instantiate(Portal, player.position + new Vector3(randX, randY), this.transform.rotation);
+		Instantiate(Portal, player.position + new Vector3(randX, randY), this.transform.rotation);
 	}
 	
 	public void Main ()
