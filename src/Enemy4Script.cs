@@ -97,10 +97,10 @@ public class Enemy4Script : MonoBehaviour {
 		
 						//Calculates X and Y and figures out how to face you.
 						Vector3 dir = transform.position - Player.position;
-						// dir points from the player to the enemy. Atan2 times 57.29578 converts
+						// dir points from the player to the enemy. Atan2 times Rad2Deg converts
 						// radians to degrees, and -90 lines the sprite's up with that angle.
 						// Bullets are then pushed along -up, toward the player.
-						Vector3 rotVector = new Vector3(0, 0, (Mathf.Atan2(dir.y, dir.x)*57.29578f)-90) ;
+						Vector3 rotVector = new Vector3(0, 0, (Mathf.Atan2(dir.y, dir.x)*Mathf.Rad2Deg)-90) ;
 						transform.rotation = Quaternion.Euler(rotVector);
 						
 						//starts bullets and the ability to shoot at you.

@@ -96,7 +96,7 @@ public class EnemyScript : MonoBehaviour {
 		
 						//Calculates X and Y and figures out how to face you.
 						Vector3 dir = transform.position - Player.position;
-						Vector3 rotVector = new Vector3(0, 0, (Mathf.Atan2(dir.y, dir.x)*57.29578f)-90) ;
+						Vector3 rotVector = new Vector3(0, 0, (Mathf.Atan2(dir.y, dir.x)*Mathf.Rad2Deg)-90) ;
 						transform.rotation = Quaternion.Euler(rotVector);
 						
 						//starts bullets and the ability to shoot at you.

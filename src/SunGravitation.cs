@@ -36,7 +36,7 @@ public class SunGravitation : MonoBehaviour
 		for (int i = 0; i < numAsteroids; i++) {
 			// The int cast truncates toward zero, so offsets are whole units.
 			RandX = (int)UnityEngine.Random.Range(-MaxDist, MaxDist);
-			RandY = (int)UnityEngine.Random.Range(-55, 55);
+			RandY = UnityEngine.Random.Range(-55, 55);
 
 			var tempVector = new Vector2(this.transform.localPosition.x + RandX, this.transform.localPosition.y + RandY);
 			float distance = Vector2.Distance(tempVector, this.transform.position);
@@ -51,8 +51,8 @@ public class SunGravitation : MonoBehaviour
 	public void SpawnPlanets (int numPlanets)
 	{
 		for (int i = 0; i < numPlanets; i++) {
-			int RandX = (int)UnityEngine.Random.Range(-15, 15);
-			int RandY = (int)UnityEngine.Random.Range(-15, 15);
+			int RandX = UnityEngine.Random.Range(-15, 15);
+			int RandY = UnityEngine.Random.Range(-15, 15);
 			
 			var TempVector = new Vector2(this.transform.localPosition.x + RandX, this.transform.localPosition.y + RandY);
 			GameObject newSun = (GameObject)Instantiate(Planet[UnityEngine.Random.Range(0, Planet.Length)], TempVector, this.transform.rotation);
