@@ -41,9 +41,9 @@ public class SunGravitation : MonoBehaviour
 			var tempVector = new Vector2(this.transform.localPosition.x + RandX, this.transform.localPosition.y + RandY);
 			float distance = Vector2.Distance(tempVector, this.transform.position);
 			if (distance < MaxDist && distance > MinDist) {
-				GameObject neAsteroid = (GameObject)Instantiate(Asteroid, tempVector, this.transform.rotation);
+				GameObject newAsteroid = (GameObject)Instantiate(Asteroid, tempVector, this.transform.rotation);
 				// Parenting makes the belt turn with the sun's rotation.
-				neAsteroid.transform.parent = this.transform;
+				newAsteroid.transform.parent = this.transform;
 			}
 		}
 	}
@@ -55,9 +55,9 @@ public class SunGravitation : MonoBehaviour
 			int RandY = UnityEngine.Random.Range(-15, 15);
 			
 			var TempVector = new Vector2(this.transform.localPosition.x + RandX, this.transform.localPosition.y + RandY);
-			GameObject newSun = (GameObject)Instantiate(Planet[UnityEngine.Random.Range(0, Planet.Length)], TempVector, this.transform.rotation);
+			GameObject newPlanet = (GameObject)Instantiate(Planet[UnityEngine.Random.Range(0, Planet.Length)], TempVector, this.transform.rotation);
 			// Planets become children so they rotate with the sun.
-			newSun.transform.parent = this.transform;
+			newPlanet.transform.parent = this.transform;
 		}
 	}
 
