@@ -1,8 +1,5 @@
 using UnityEngine;
 
-/// <summary>
-/// The class name differs from the file name. Unity matches MonoBehaviour scripts by file name.
-/// </summary>
 public class BigStars : MonoBehaviour {
 	
 	public GameObject Player;
